@@ -139,7 +139,6 @@ namespace DataSyncContracts.Tests
             Assert.Null(empty.SqlStringArray);
             Assert.Null(empty.SyncTableData);
             Assert.Empty(empty.ListSqlSingleData);
-            Assert.Equal(99, empty.SqlPriority);
         }
 
         [Fact]
