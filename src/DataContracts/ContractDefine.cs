@@ -330,11 +330,7 @@ namespace DataSyncContracts.DataContracts
     [DataContract]
     public class SysRunLogInfo
     {
-        /// <summary>
-        /// The field is named logDataTime but is exposed as LogDateTime; the property name is the
-        /// contract name on the wire.
-        /// </summary>
-        private DateTime logDataTime;
+        private DateTime logDateTime;
         private String logInfo;
         private RunLogType systemLogType;
 
@@ -342,8 +338,8 @@ namespace DataSyncContracts.DataContracts
         [DataMember]
         public DateTime LogDateTime
         {
-            get { return logDataTime; }
-            set { logDataTime = value; }
+            get { return logDateTime; }
+            set { logDateTime = value; }
         }
         [DataMember]
         public String LogInfo
